@@ -1365,13 +1365,13 @@ namespace Infragistics.Win.UltraWinGrid
 					}
 				}
 
-				this.cachedRowFontHeight = cachedBandRowHeight;
+				this.cachedMinRowHeight = cachedBandRowHeight;
 				this.isMinRowHeightCached = true;
 
 				return cachedBandRowHeight;
 			}
 			else 
-				return this.cachedRowFontHeight;
+				return this.cachedMinRowHeight;
 		}
 
 		#endregion // GetMinRowHeight
