@@ -126,9 +126,12 @@ public class BandTests
 		Assert.Equal( columnHeaders + band.Header.GetBandHeaderHeight( ), withBandHeader );
 		Assert.True( band.Header.GetBandHeaderHeight( ) >= grid.Font.Height + 4 );
 
-		band.Groups.Add( "Group" );
+		UltraGridGroup group = band.Groups.Add( "Group" );
 		Assert.Equal( grid.Font.Height + 8, band.GroupHeaderHeight );
 		Assert.Equal( withBandHeader + band.GroupHeaderHeight, band.GetTotalHeaderHeight( ) );
+		group.Hidden = true;
+		Assert.Equal( 0, band.GroupHeaderHeight );
+		group.Hidden = false;
 
 		band.Override.SpecialRowSeparator = SpecialRowSeparator.AfterHeaders;
 		band.Override.SpecialRowSeparatorHeight = 5;

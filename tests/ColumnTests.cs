@@ -57,6 +57,8 @@ public class ColumnTests
 		column.Header.Caption = "Sum";
 		column.CellAppearance.Font = new System.Drawing.Font( "Arial", 12 );
 		column.Tag = "tag";
+		column.HeaderCheckBoxVisibility = HeaderCheckBoxVisibility.Always;
+		column.HeaderCheckBoxAlignment = HeaderCheckBoxAlignment.Top;
 
 		UltraGridColumn loaded = (UltraGridColumn)RoundTrip( column );
 
@@ -68,6 +70,8 @@ public class ColumnTests
 		Assert.Equal( "Sum", loaded.Header.Caption );
 		Assert.Equal( 12, loaded.CellAppearance.Font.Size );
 		Assert.Equal( "tag", loaded.Tag );
+		Assert.Equal( HeaderCheckBoxVisibility.Always, loaded.HeaderCheckBoxVisibility );
+		Assert.Equal( HeaderCheckBoxAlignment.Top, loaded.HeaderCheckBoxAlignment );
 	}
 
 	[Fact]

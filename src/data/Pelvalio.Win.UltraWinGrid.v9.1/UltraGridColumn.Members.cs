@@ -370,6 +370,8 @@ namespace Infragistics.Win.UltraWinGrid
 			info.AddValue( "ValueList", this.valueList );
 			info.AddValue( "CellMultiLine", this.cellMultiLine );
 			info.AddValue( "ShowInkButton", this.showInkButton );
+			info.AddValue( "HeaderCheckBoxVisibility", this.headerCheckBoxVisibility );
+			info.AddValue( "HeaderCheckBoxAlignment", this.headerCheckBoxAlignment );
 			info.AddValue( "CellActivation", this.cellActivation );
 			info.AddValue( "AutoCompleteMode", this.autoCompleteMode );
 			info.AddValue( "AutoSizeEdit", this.autoSizeEdit );

@@ -559,6 +559,14 @@ namespace Infragistics.Win.UltraWinGrid
 						case "ReserveSortIndicatorSpaceWhenAutoSizing":
 							this.reserveSortIndicatorSpaceWhenAutoSizing = (ReserveSortIndicatorSpaceWhenAutoSizing)Utils.DeserializeProperty( e, typeof( ReserveSortIndicatorSpaceWhenAutoSizing ), this.reserveSortIndicatorSpaceWhenAutoSizing );
 							break;
+
+						case "HeaderCheckBoxVisibility":
+							this.headerCheckBoxVisibility = (HeaderCheckBoxVisibility)Utils.DeserializeProperty( e, typeof( HeaderCheckBoxVisibility ), this.headerCheckBoxVisibility );
+							break;
+
+						case "HeaderCheckBoxAlignment":
+							this.headerCheckBoxAlignment = (HeaderCheckBoxAlignment)Utils.DeserializeProperty( e, typeof( HeaderCheckBoxAlignment ), this.headerCheckBoxAlignment );
+							break;
 				}
 			}
 		}

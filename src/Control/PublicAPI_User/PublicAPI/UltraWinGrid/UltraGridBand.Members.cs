@@ -227,7 +227,10 @@ namespace Infragistics.Win.UltraWinGrid
 
 			List<UltraGridGroup> list = new List<UltraGridGroup>( );
 			foreach ( UltraGridGroup group in this.groups )
-				list.Add( group );
+			{
+				if ( ! group.Hidden )
+					list.Add( group );
+			}
 
 			return list;
 		}
